@@ -25,9 +25,6 @@ namespace SaaS.OfficialWebSite.ScreenGif
 
         public void Dispose()
         {
-            if (Handle == IntPtr.Zero)
-                return;
-
             UnregisterHotKey(Handle, HotkeyId);
             ReleaseHandle();
         }

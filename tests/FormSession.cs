@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using SaaS.OfficialWebSite.ScreenGif;
 using Xunit;
@@ -23,6 +25,9 @@ namespace ScreenGif.Tests
         public Form1 Form { get; private set; }
         public List<string> Dialogs { get; } = new List<string>();
         public DialogResult Answer { get; set; } = DialogResult.OK;
+
+        /// <summary>xdotool arguments played once the region selector is on the screen.</summary>
+        public string SelectorInput { get; set; }
 
         public static void Run(Action<FormSession> body)
         {
@@ -109,8 +114,24 @@ namespace ScreenGif.Tests
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gif");
         }
 
+        public static void Xdotool(string args)
+        {
+            Process.Start("xdotool", args).WaitForExit();
+        }
+
         private void AnswerDialogs()
         {
+            if (SelectorInput != null && Application.OpenForms.OfType<RegionSelectForm>().Any(f => f.Visible))
+            {
+                var input = SelectorInput;
+                SelectorInput = null;
+                Task.Run(() =>
+                {
+                    Thread.Sleep(300);
+                    Xdotool(input);
+                });
+            }
+
             foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is RegionSelectForm)).ToList())
             {
                 Dialogs.Add(dialog.Text);

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,7 +17,7 @@ namespace ScreenGif.Tests
                 s.Get<TextBox>("txtOutputPath").Text = FormSession.TempGifPath();
                 s.Get<RadioButton>("rbRegion").Checked = true;
                 // Dragged from bottom right to top left: the rectangle is normalized.
-                XdotoolOnceSelectorIsUp("mousemove 250 200 mousedown 1 mousemove 150 120 mousemove 50 60 mouseup 1");
+                s.SelectorInput = "mousemove 250 200 mousedown 1 mousemove 150 120 mousemove 50 60 mouseup 1";
                 s.Get<Button>("btnSelectRegion").PerformClick();
 
                 Assert.Equal(new Rectangle(50, 60, 200, 140), s.Get<Rectangle>("_captureRegion"));
@@ -38,7 +36,7 @@ namespace ScreenGif.Tests
                 var region = new Rectangle(10, 10, 100, 100);
                 s.Get<RadioButton>("rbRegion").Checked = true;
                 s.Set("_captureRegion", region);
-                XdotoolOnceSelectorIsUp("key Escape");
+                s.SelectorInput = "key Escape";
                 s.Get<Button>("btnSelectRegion").PerformClick();
 
                 Assert.Equal(region, s.Get<Rectangle>("_captureRegion"));
@@ -53,7 +51,7 @@ namespace ScreenGif.Tests
             FormSession.Run(s =>
             {
                 s.Get<RadioButton>("rbRegion").Checked = true;
-                XdotoolOnceSelectorIsUp("mousemove 100 100 mousedown 1 mousemove 105 104 mouseup 1");
+                s.SelectorInput = "mousemove 100 100 mousedown 1 mousemove 105 104 mouseup 1";
                 s.Get<Button>("btnSelectRegion").PerformClick();
 
                 Assert.Contains("提示", s.Dialogs);
@@ -70,10 +68,10 @@ namespace ScreenGif.Tests
                 s.Get<TextBox>("txtOutputPath").Text = output;
                 s.Get<RadioButton>("rbRegion").Checked = true;
                 s.Set("_captureRegion", new Rectangle(0, 0, 64, 48));
-                Xdotool("key F9");
+                FormSession.Xdotool("key F9");
                 s.PumpUntil(() => s.Get<bool>("_recording"));
                 s.Pump(0.3);
-                Xdotool("key F9");
+                FormSession.Xdotool("key F9");
                 s.PumpUntil(() => s.Dialogs.Contains("完成"));
                 Assert.True(File.Exists(output));
                 File.Delete(output);
@@ -123,20 +121,6 @@ namespace ScreenGif.Tests
             {
                 Environment.SetEnvironmentVariable("PATH", path);
             }
-        }
-
-        private static void XdotoolOnceSelectorIsUp(string args)
-        {
-            Task.Run(() =>
-            {
-                Thread.Sleep(1500);
-                Xdotool(args);
-            });
-        }
-
-        private static void Xdotool(string args)
-        {
-            Process.Start("xdotool", args).WaitForExit();
         }
     }
 }

@@ -8,8 +8,6 @@ namespace SaaS.OfficialWebSite.ScreenGif
         [STAThread]
         private static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());
         }
     }

@@ -16,6 +16,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
         private bool _forceExit;
         private bool _exporting;
         private DateTime _recordStartUtc;
+        private string _defaultOutputPath;
         private FormWindowState _windowStateBeforeRecord;
         private GlobalHotkeyHelper _hotkey;
         private RecordingBorderController _borderController;
@@ -26,7 +27,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
             LoadMonitorList();
             _captureRegion = ResolveCaptureRegion();
             UpdateRegionLabel();
-            txtOutputPath.Text = GetDefaultOutputPath();
+            txtOutputPath.Text = _defaultOutputPath = GetDefaultOutputPath();
             SetupTrayIcon();
             UpdateTrayMenuState();
             OpenAboutPage();
@@ -333,14 +334,14 @@ namespace SaaS.OfficialWebSite.ScreenGif
             }
             catch (Exception ex)
             {
-                // After a capture failure, recording stops but the frames already captured stay in
-                // _frames. StopRecordingAndSave can still export them, and the next StartRecording
-                // clears them.
+                // After a capture failure, recording stops and the frames already captured are
+                // exported by StopRecordingAndSave before the error is shown, so they are not lost.
                 captureTimer.Stop();
                 _recording = false;
                 HideRecordingBorder();
                 SetRecordingUi(false);
                 UpdateTrayMenuState();
+                StopRecordingAndSave();
                 MessageBox.Show(this, "截屏失败：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -377,7 +378,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
             var outputPath = txtOutputPath.Text.Trim();
             if (string.IsNullOrEmpty(outputPath))
             {
-                outputPath = GetDefaultOutputPath();
+                outputPath = _defaultOutputPath = GetDefaultOutputPath();
                 txtOutputPath.Text = outputPath;
             }
 
@@ -435,6 +436,10 @@ namespace SaaS.OfficialWebSite.ScreenGif
                     }
 
                     var savedPath = (string)t.Result;
+                    // A default path serves one recording: the box gets a fresh one, so the next
+                    // recording does not overwrite this file.
+                    if (savedPath == _defaultOutputPath)
+                        txtOutputPath.Text = _defaultOutputPath = GetDefaultOutputPath();
                     SetStatus($"已保存：{savedPath}（{frameCount} 帧）");
                     trayIcon.ShowBalloonTip(3000, "GIF 已保存", savedPath, ToolTipIcon.Info);
                     MessageBox.Show(this, $"GIF 已保存到：\n{savedPath}\n\n共 {frameCount} 帧。", "完成",

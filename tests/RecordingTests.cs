@@ -83,6 +83,23 @@ namespace ScreenGif.Tests
         }
 
         [Fact]
+        public void FramesTakenBeforeACaptureFailureAreSaved()
+        {
+            FormSession.Run(s =>
+            {
+                var output = FormSession.TempGifPath();
+                s.StartRecording(new Rectangle(0, 0, 64, 48), output);
+                s.Pump(0.3);
+                // An empty area makes the next capture fail.
+                s.Set("_captureRegion", Rectangle.Empty);
+                s.PumpUntil(() => s.Dialogs.Contains("完成"));
+                Assert.Contains("错误", s.Dialogs);
+                Assert.True(File.Exists(output));
+                File.Delete(output);
+            });
+        }
+
+        [Fact]
         public void ExportFailureIsShownAndTheProgramStaysUsable()
         {
             FormSession.Run(s =>
@@ -111,6 +128,23 @@ namespace ScreenGif.Tests
                 s.PumpUntil(() => s.Dialogs.Contains("完成"));
                 Assert.True(File.Exists(output));
                 File.Delete(output);
+            });
+        }
+
+        [Fact]
+        public void ADefaultPathIsUsedForOneRecordingOnly()
+        {
+            FormSession.Run(s =>
+            {
+                var first = s.Get<TextBox>("txtOutputPath").Text;
+                s.StartRecording(new Rectangle(0, 0, 64, 48), first);
+                // The next default name is a second later.
+                s.Pump(1);
+                s.Get<ToolStripMenuItem>("trayMenuToggle").PerformClick();
+                s.PumpUntil(() => s.Dialogs.Contains("完成"));
+                Assert.True(File.Exists(first));
+                Assert.NotEqual(first, s.Get<TextBox>("txtOutputPath").Text);
+                File.Delete(first);
             });
         }
     }

@@ -10,8 +10,8 @@ namespace SaaS.OfficialWebSite.ScreenGif
 {
     public partial class Form1 : Form
     {
-        private readonly List<System.Drawing.Bitmap> _frames = new List<System.Drawing.Bitmap>();
-        private System.Drawing.Rectangle _captureRegion;
+        private readonly List<Bitmap> _frames = new List<Bitmap>();
+        private Rectangle _captureRegion;
         private bool _recording;
         private bool _forceExit;
         private bool _exporting;
@@ -389,7 +389,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
             // The export task takes over the bitmaps through its own list, and _frames is emptied.
             // A new recording's ClearFrames then cannot dispose bitmaps that are still being
             // encoded. The task disposes them in its finally block.
-            var framesToExport = new List<System.Drawing.Bitmap>(_frames);
+            var framesToExport = new List<Bitmap>(_frames);
             _frames.Clear();
 
             SetStatus($"正在导出 GIF（{frameCount} 帧）…");
@@ -460,7 +460,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
             _borderController?.Hide();
         }
 
-        private void UpdatePreview(System.Drawing.Bitmap frame)
+        private void UpdatePreview(Bitmap frame)
         {
             if (IsDisposed || preview.IsDisposed)
                 return;
@@ -469,7 +469,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
             // The preview keeps its own clone because the source frame is either stored in _frames
             // or disposed by the caller. The old image is disposed only after it has been
             // replaced, so the PictureBox never shows a disposed bitmap.
-            preview.Image = (System.Drawing.Bitmap)frame.Clone();
+            preview.Image = (Bitmap)frame.Clone();
             old?.Dispose();
         }
 

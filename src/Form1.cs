@@ -408,7 +408,7 @@ namespace SaaS.OfficialWebSite.ScreenGif
                 }
                 catch (Exception ex)
                 {
-                    return (object)ex;
+                    return ex;
                 }
                 finally
                 {
